@@ -73,7 +73,7 @@ namespace Obdalin.Forms
             this.funButtons1.BackColor = System.Drawing.SystemColors.ControlLight;
             this.funButtons1.Caption = "";
             this.funButtons1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.funButtons1.EditFunButton = new Obdalin.Controls.FunbarRange("", "111111010010111111111", "", "", "Q1,单据查询,True;");
+            this.funButtons1.EditFunButton = new Obdalin.Controls.FunbarRange("", "111111010010111111111", "", "O1,备注,True;O2,人员备注,True;O3,附件,True;", "Q1,单据查询,True;");
             this.funButtons1.IsEdit = false;
             this.funButtons1.Location = new System.Drawing.Point(0, 0);
             this.funButtons1.Name = "funButtons1";
