@@ -89,7 +89,7 @@ namespace PQ00.Tests
             Application.DoEvents();
         }
 
-        // Chooses the rows of the selection window whose first cell is one of keys, then 确定.
+        // Chooses the rows of the selection window whose first cells, joined by ',', are one of keys, then 确定.
         public static Action<Form> Choose(params string[] keys)
         {
             return dialog =>
@@ -97,7 +97,7 @@ namespace PQ00.Tests
                 DataGridView grid = (DataGridView)dialog.Controls.Find("grid", true)[0];
                 grid.ClearSelection();
                 foreach (DataGridViewRow row in grid.Rows)
-                    row.Selected = keys.Contains(row.Cells[0].Value.ToString());
+                    row.Selected = keys.Any(k => k == string.Join(",", row.Cells.Cast<DataGridViewCell>().Take(k.Split(',').Length).Select(c => c.Value)));
                 Button(dialog, "确定").PerformClick();
             };
         }

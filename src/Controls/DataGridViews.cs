@@ -37,29 +37,26 @@ namespace Obdalin.Controls
         {
             _syncing = true;
             if (DataSource != _container.ExchTable)
-                Bind(_container.ExchTable);
+                DataSource = _container.ExchTable;
             ReadOnly = _container.DataEditMode == TagEditMode.Browse;
             DataGridViewRow row = Rows.Cast<DataGridViewRow>().FirstOrDefault(r => RowOf(r) == _container.CurrentRow);
-            DataGridViewColumn first = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            DataGridViewColumn first = Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
             if (row != null && first != null && (CurrentCell == null || CurrentCell.RowIndex != row.Index))
                 CurrentCell = row.Cells[first.Index];
             _syncing = false;
         }
 
-        void Bind(ExchTable table)
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
         {
+            base.OnColumnAdded(e);
             if (_settings == null)
-                _settings = Clientlib.ExecuteQuery("select * from sysgridcol where table_name = @p0", table.TableName);
-            DataSource = table;
-            foreach (DataGridViewColumn column in Columns)
-            {
-                InputTextBox box = Box(column.DataPropertyName);
-                column.Tag = box;
-                column.HeaderText = box.DataCaption;
-                column.Visible = column.DataPropertyName != "guid";
-                if (column.ValueType == typeof(DateTime))
-                    column.DefaultCellStyle.Format = "yyyy/MM/dd";
-            }
+                _settings = Clientlib.ExecuteQuery("select * from sysgridcol where table_name = @p0", _container.ExchTable.TableName);
+            InputTextBox box = Box(e.Column.DataPropertyName);
+            e.Column.Tag = box;
+            e.Column.HeaderText = box.DataCaption;
+            e.Column.Visible = e.Column.DataPropertyName != "guid";
+            if (e.Column.ValueType == typeof(DateTime))
+                e.Column.DefaultCellStyle.Format = "yyyy/MM/dd";
         }
 
         InputTextBox Box(string column)
