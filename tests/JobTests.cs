@@ -84,8 +84,13 @@ namespace PQ00.Tests
             {
                 screen.Press("新增");
                 Assert.Equal("", screen.Text("txbCk_no"));
-                Assert.Equal(Today(), screen.Text("txbCk_date").Replace("/", ""));
                 Assert.Equal(0, screen.Get<DataGridView>("grdPQ00D1").Rows.Count);
+                screen.Press("取消");
+                Assert.Equal("PQ20261210001", screen.Text("txbCk_no"));
+                Assert.Equal(new[] { "PQ20261210001" }, Keys(screen.Get<DataGridView>("grdPQ00D1")));
+
+                screen.Press("新增");
+                Assert.Equal(Today(), screen.Text("txbCk_date").Replace("/", ""));
                 screen.Answers.Enqueue(Screen.Choose("SC2026110002"));
                 screen.Pick("txhSC_ODNO");
                 screen.Answers.Enqueue(Screen.Choose("QC2"));
@@ -109,10 +114,6 @@ namespace PQ00.Tests
                 screen.Type("txbAc_rec", "30");
                 screen.Press("存档");
                 Assert.Equal(30, Screen.Scalar("select ac_rec from mespq00h where ck_no = @p0", ck_no));
-
-                screen.Press("新增");
-                screen.Press("取消");
-                Assert.Equal(ck_no, screen.Text("txbCk_no"));
                 Assert.Equal(1L, Screen.Scalar("select count(*) from mespq00h where ck_no like 'PQ' || @p0 || '%'", Today()));
             }
         }
