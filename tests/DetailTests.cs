@@ -56,7 +56,9 @@ namespace PQ00.Tests
         {
             using (Screen screen = new Screen())
             {
-                DataGridView grid = screen.Grid("grdPQ00D2");
+                screen.Grid("grdPQ00D1");
+                screen.Get<TabControl>("tabTControl1").SelectedIndex = 1;
+                DataGridView grid = screen.Get<DataGridView>("grdPQ00D2");
                 DataContainer inspectors = screen.Get<DataContainer>("dataPQ00D2");
                 screen.Press("新增");
                 Assert.Equal("PQ20261210001", inspectors["ck_no"]);

@@ -10,10 +10,21 @@ namespace Obdalin.Controls
     {
         DataContainer _active;
         FunButtons _funButtons;
+        DataContainer _selectDataConD;
 
         public DataContainer SelectDataConH { get; set; }
 
-        public DataContainer SelectDataConD { get; set; }
+        // The toolbar follows the shown tab when it works on a detail that is not editing.
+        public DataContainer SelectDataConD
+        {
+            get { return _selectDataConD; }
+            set
+            {
+                if (_active != null && _active == _selectDataConD && _active.DataEditMode == TagEditMode.Browse)
+                    _active = value;
+                _selectDataConD = value;
+            }
+        }
 
         internal IEnumerable<DataContainer> Containers()
         {
