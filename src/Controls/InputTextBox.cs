@@ -114,7 +114,7 @@ namespace Obdalin.Controls
 
         protected override void OnResize(EventArgs e)
         {
-            _display.Width = (Width - _caption.Width) / 2;
+            _display.Width = (Width - _caption.Width - (_selectMode == TagSelectMode.Select ? _select.Width : 0)) / 2;
             base.OnResize(e);
         }
 
