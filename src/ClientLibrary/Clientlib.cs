@@ -8,14 +8,14 @@ namespace Obdalin.ClientLibrary
 {
     public static class Clientlib
     {
-        public static NpgsqlConnection OpenConnection()
+        static NpgsqlConnection OpenConnection()
         {
             NpgsqlConnection connection = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["mes"].ConnectionString);
             connection.Open();
             return connection;
         }
 
-        public static NpgsqlCommand Command(NpgsqlConnection connection, string sql, object[] values)
+        static NpgsqlCommand Command(NpgsqlConnection connection, string sql, object[] values)
         {
             NpgsqlCommand command = new NpgsqlCommand(sql, connection);
             for (int i = 0; i < values.Length; i++)

@@ -22,7 +22,6 @@ namespace Obdalin.Controls
         public DataGridViews(IContainer container)
         {
             container.Add(this);
-            AutoGenerateColumns = true;
         }
 
         protected override void OnParentChanged(EventArgs e)
