@@ -19,9 +19,9 @@ namespace Obdalin.ClientLibrary
             string[] titleList = (titles ?? "").Split(',');
             string[] widthList = (widths ?? "").Split(',');
 
-            using (Form form = new Form())
+            DataGridView grid = new DataGridView();
+            using (Form form = NewForm("选择", grid))
             {
-                DataGridView grid = new DataGridView();
                 grid.Name = "grid";
                 grid.Dock = DockStyle.Fill;
                 grid.ReadOnly = true;
@@ -46,24 +46,11 @@ namespace Obdalin.ClientLibrary
                 }
                 grid.DataSource = table;
 
-                Button ok = new Button();
-                ok.Text = "确定";
-                ok.DialogResult = DialogResult.OK;
-                Button cancel = new Button();
-                cancel.Text = "取消";
-                cancel.DialogResult = DialogResult.Cancel;
-                FlowLayoutPanel buttons = new FlowLayoutPanel();
-                buttons.Dock = DockStyle.Bottom;
-                buttons.Height = 34;
-                buttons.FlowDirection = FlowDirection.RightToLeft;
-                buttons.Controls.Add(cancel);
-                buttons.Controls.Add(ok);
-
-                form.Text = "选择";
-                form.StartPosition = FormStartPosition.CenterParent;
                 form.ClientSize = new Size(Math.Min(900, Math.Max(400, totalWidth + 20)), 400);
-                form.Controls.Add(grid);
-                form.Controls.Add(buttons);
+                Button cancel = AddButton(form, "取消");
+                Button ok = AddButton(form, "确定");
+                cancel.DialogResult = DialogResult.Cancel;
+                ok.DialogResult = DialogResult.OK;
                 form.AcceptButton = ok;
                 form.CancelButton = cancel;
                 grid.CellDoubleClick += (s, e) =>
@@ -82,6 +69,30 @@ namespace Obdalin.ClientLibrary
                 }
             }
             return result;
+        }
+
+        internal static Form NewForm(string text, Control body)
+        {
+            Form form = new Form();
+            form.Text = text;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.ClientSize = new Size(420, 300);
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
+            buttons.Name = "buttons";
+            buttons.Dock = DockStyle.Bottom;
+            buttons.Height = 34;
+            buttons.FlowDirection = FlowDirection.RightToLeft;
+            form.Controls.Add(body);
+            form.Controls.Add(buttons);
+            return form;
+        }
+
+        internal static Button AddButton(Form form, string text)
+        {
+            Button button = new Button();
+            button.Text = text;
+            form.Controls["buttons"].Controls.Add(button);
+            return button;
         }
     }
 }

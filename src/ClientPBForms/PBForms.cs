@@ -20,10 +20,10 @@ namespace Obdalin.ClientPBForms
             txtRemark.Dock = DockStyle.Fill;
             txtRemark.Text = Convert.ToString(Clientlib.ExecuteScalar(
                 "select remark from sysremark where form_name = @p0 and key_value = @p1", formName, key));
-            using (Form form = NewForm("备注", txtRemark))
+            using (Form form = Client.NewForm("备注", txtRemark))
             {
-                Button cancel = AddButton(form, "取消");
-                Button save = AddButton(form, "存档");
+                Button cancel = Client.AddButton(form, "取消");
+                Button save = Client.AddButton(form, "存档");
                 form.CancelButton = cancel;
                 cancel.Click += (s, e) => form.Close();
                 save.Click += (s, e) =>
@@ -42,7 +42,7 @@ namespace Obdalin.ClientPBForms
             lstFiles.Name = "lstFiles";
             lstFiles.Dock = DockStyle.Fill;
             lstFiles.IntegralHeight = false;
-            using (Form form = NewForm("附件", lstFiles))
+            using (Form form = Client.NewForm("附件", lstFiles))
             {
                 ExchTable files = null;
                 Action load = () =>
@@ -55,9 +55,9 @@ namespace Obdalin.ClientPBForms
                 };
                 load();
 
-                Button close = AddButton(form, "关闭");
-                Button saveAs = AddButton(form, "另存");
-                Button add = AddButton(form, "新增");
+                Button close = Client.AddButton(form, "关闭");
+                Button saveAs = Client.AddButton(form, "另存");
+                Button add = Client.AddButton(form, "新增");
                 form.CancelButton = close;
                 close.Click += (s, e) => form.Close();
                 add.Click += (s, e) =>
@@ -86,30 +86,6 @@ namespace Obdalin.ClientPBForms
                 };
                 form.ShowDialog(owner);
             }
-        }
-
-        private static Form NewForm(string text, Control body)
-        {
-            Form form = new Form();
-            form.Text = text;
-            form.StartPosition = FormStartPosition.CenterParent;
-            form.ClientSize = new Size(420, 300);
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Name = "buttons";
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 34;
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            form.Controls.Add(body);
-            form.Controls.Add(buttons);
-            return form;
-        }
-
-        private static Button AddButton(Form form, string text)
-        {
-            Button button = new Button();
-            button.Text = text;
-            form.Controls["buttons"].Controls.Add(button);
-            return button;
         }
     }
 }
