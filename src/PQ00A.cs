@@ -643,9 +643,10 @@ namespace Obdalin.Forms
 
                     //判断交货数量是否大于待交数量
                     strSql = "select sum(ch_qty) from mespq00d1 where ck_no = '" +
-                        dataPQ00H["ck_no"].ToString().Replace("'", "''") + "' group by ck_no";
-                    // The sum is grouped by ck_no, so at most one row comes back.
-                    DataTable dtTemp = Clientlib.ExecuteQuery(strSql);
+                        dataPQ00H["ck_no"].ToString().Replace("'", "''") + "' and guid <> @p0 group by ck_no";
+                    // The sum leaves out the row being edited and is grouped by ck_no, so at most
+                    // one row comes back.
+                    DataTable dtTemp = Clientlib.ExecuteQuery(strSql, dataPQ00D1["guid"].ToString());
                     int nchqty = ValidateUtil.ToInt32(e.NewValue.ToString());
                     int nrcQty = ValidateUtil.ToInt32(dataPQ00H["rc_qty"].ToString());
                     int ngetQty = 0;    //已经交货的数量
@@ -657,7 +658,7 @@ namespace Obdalin.Forms
                     else
                         ngetQty = 0;
 
-                    // The running total of all saved defect quantities for this ck_no, plus the
+                    // The total of the other saved defect quantities for this ck_no, plus the
                     // new value, must not exceed rc_qty. With rc_qty 100, 60 already saved and 50
                     // entered, 110 > 100 is rejected and the message shows 40 remaining.
                     if (ngetQty + nchqty > nrcQty)

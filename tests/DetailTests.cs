@@ -45,6 +45,10 @@ namespace PQ00.Tests
                 Assert.Equal(4, defects["seq_no"]);
                 screen.Press("取消");
                 Select(grid, "seq_no", 1);
+                screen.Press("修改");
+                Assert.True(Screen.EditCell(grid, "ch_qty", "20"));
+                screen.Press("存档");
+                Assert.Equal(20, Screen.Scalar("select ch_qty from mespq00d1 where ck_no = 'PQ20261201001' and seq_no = 1"));
                 screen.Press("删除");
                 Assert.Equal(2L, Screen.Scalar("select count(*) from mespq00d1 where ck_no = 'PQ20261201001'"));
                 Assert.Equal(2, grid.Rows.Count);
