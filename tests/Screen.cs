@@ -64,17 +64,7 @@ namespace PQ00.Tests
 
         public static Button Button(Control parent, string text)
         {
-            return Descendants(parent).OfType<Button>().First(b => b.Text == text);
-        }
-
-        static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control descendant in Descendants(child))
-                    yield return descendant;
-            }
+            return BaseForm.Descendants(parent).OfType<Button>().First(b => b.Text == text);
         }
 
         public void Press(string text)

@@ -31,7 +31,7 @@ namespace Obdalin.Controls
             return Descendants(this).OfType<DataContainer>();
         }
 
-        static IEnumerable<Control> Descendants(Control parent)
+        internal static IEnumerable<Control> Descendants(Control parent)
         {
             foreach (Control child in parent.Controls)
             {

@@ -139,9 +139,7 @@ namespace Obdalin.Controls
                 return false;
             EndEdit();
             WinBeforeSelect?.Invoke(box, new WinBeforeSelectEventArgs());
-            object old = _container[box.DataColumnName];
-            if (box.SelectWin())
-                box.CheckOutValue(old, RaiseCheckOut(box));
+            box.SelectWin(RaiseCheckOut(box));
             return true;
         }
     }

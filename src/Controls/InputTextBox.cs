@@ -140,9 +140,7 @@ namespace Obdalin.Controls
 
         void Select_Click(object sender, EventArgs e)
         {
-            object old = FindContainer()[DataColumnName];
-            if (SelectWin())
-                CheckOutValue(old, RaiseCheckOut);
+            SelectWin(RaiseCheckOut);
         }
 
         void RaiseCheckOut(CheckOutEventArgs e)
@@ -167,7 +165,7 @@ namespace Obdalin.Controls
             return CheckOutValue(old, raise);
         }
 
-        internal bool CheckOutValue(object old, Action<CheckOutEventArgs> raise)
+        bool CheckOutValue(object old, Action<CheckOutEventArgs> raise)
         {
             DataContainer container = FindContainer();
             CheckOutEventArgs e = new CheckOutEventArgs(container[DataColumnName]);
@@ -177,15 +175,17 @@ namespace Obdalin.Controls
             return e.VailDataOK;
         }
 
-        internal bool SelectWin()
+        // The selection window, then CheckOut on what was picked.
+        internal void SelectWin(Action<CheckOutEventArgs> raise)
         {
+            DataContainer container = FindContainer();
+            object old = container[DataColumnName];
             ExchTable chosen = DataType == TagDataType.Enum
                 ? Client.OpenWin("代号,名称", "60,100", "select enum_value,enum_text from sysenum where enum_key = @p0", "enum_value", WinOrderKey)
                 : Client.OpenWin(WinTitle, WinColumnWidth, WinSelectSource, WinOrderKey);
             if (chosen.Count == 0)
-                return false;
+                return;
             _winRow = chosen.Rows[0];
-            DataContainer container = FindContainer();
             if (WinSelectVal != "")
                 foreach (string column in WinSelectVal.Split(','))
                     container[column] = _winRow[column];
@@ -195,7 +195,7 @@ namespace Obdalin.Controls
                 if (_displayColumnName != "")
                     container[_displayColumnName] = _winRow[1];
             }
-            return true;
+            CheckOutValue(old, raise);
         }
     }
 }
