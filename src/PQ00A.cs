@@ -242,10 +242,9 @@ namespace Obdalin.Forms
            ClientParam.GetParam = PQ00Proxy.SaveDataH(ClientParam.SendParam);
            if (ClientParam.IsSuccess)
            {
-               ExchTable ExchTableTmp = (ExchTable)ClientParam.GetParam["mespq00h"];
                // The mode is captured before DataSave replaces the row with the server's version.
                TagEditMode DataEditModeTmp = dataPQ00H.DataEditMode;
-               dataPQ00H.DataSave(ExchTableTmp);
+               dataPQ00H.DataSave((ExchTable)ClientParam.GetParam["mespq00h"]);
                switch (DataEditModeTmp)
                {
                    case TagEditMode.Edit:
@@ -684,7 +683,7 @@ namespace Obdalin.Forms
                 case "aql_no":
                     // The qc_qty picked with the AQL row is used here as a percentage of the
                     // header sc_qty.
-                    int aql_qty = ValidateUtil.ToInt32(((InputTextBox)sender).WinValue("qc_qty").ToString());
+                    int aql_qty = ValidateUtil.ToInt32(txt.WinValue("qc_qty").ToString());
                     // Integer arithmetic, so the result is truncated toward zero. With sc_qty 250
                     // and a percentage of 8, 250 * 8 / 100 = 20. With 3 it is 750 / 100 = 7, not
                     // 7.5.
@@ -715,9 +714,7 @@ namespace Obdalin.Forms
                         return;
                     }
                     // Only the first returned row is used when several standards match.
-                    string AQL_NO = dtqc03d1.Rows[0][0].ToString();
-
-                    dataPQ00D4["aql_no"] = AQL_NO;
+                    dataPQ00D4["aql_no"] = dtqc03d1.Rows[0][0].ToString();
                     break;
             }
         }
