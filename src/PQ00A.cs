@@ -674,7 +674,7 @@ namespace Obdalin.Forms
         #region grdPQ00D4:  检验项目
         private void grdPQ00D4_CheckOut(object sender, CheckOutEventArgs e)
         {
-            String QC_IDNO, QC_ITEM_NO, QC_ITNO;
+            String QC_IDNO, QC_ITEM, QC_ITNO;
 
             InputTextBox txt = (InputTextBox)sender;
 
@@ -694,16 +694,16 @@ namespace Obdalin.Forms
                 case "qc_item":
                 case "qc_itno":
                     QC_IDNO = dataPQ00D4["qc_idno"].ToString();
-                    QC_ITEM_NO = dataPQ00D4["qc_item"].ToString();
+                    QC_ITEM = dataPQ00D4["qc_item"].ToString();
                     QC_ITNO = dataPQ00D4["qc_itno"].ToString();
 
                     // The standard lookup needs all three keys. Until qc_idno, qc_item and qc_itno
                     // are filled, nothing is looked up.
-                    if (string.IsNullOrEmpty(QC_IDNO) || string.IsNullOrEmpty(QC_ITEM_NO) || string.IsNullOrEmpty(QC_ITNO))
+                    if (string.IsNullOrEmpty(QC_IDNO) || string.IsNullOrEmpty(QC_ITEM) || string.IsNullOrEmpty(QC_ITNO))
                         break;
 
                     string strSqlStandard = "select aql_no from mesqc03d1 where qc_idno='{0}' and qc_itno='{1}' and qc_item='{2}'";
-                    strSqlStandard = string.Format(strSqlStandard, QC_IDNO.Replace("'", "''"), QC_ITNO.Replace("'", "''"), QC_ITEM_NO.Replace("'", "''"));
+                    strSqlStandard = string.Format(strSqlStandard, QC_IDNO.Replace("'", "''"), QC_ITNO.Replace("'", "''"), QC_ITEM.Replace("'", "''"));
 
                     DataTable dtqc03d1 = Clientlib.ExecuteQuery(strSqlStandard);
                     // When no standard exists the message is shown and aql_no keeps its previous
